@@ -57,7 +57,7 @@ namespace UnityEngine
         }
     }
 
-    public class Coroutine
+    class Coroutine
     {
         internal string name;
         internal IEnumerator steps;
