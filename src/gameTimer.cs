@@ -24,6 +24,7 @@ public class gameTimer : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        timeFinal = 0;
         StartCoroutine ("LoseTime");
 
         

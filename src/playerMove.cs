@@ -97,8 +97,10 @@ public class playerMove : MonoBehaviour
                 // Climbing is checked against y <= 10 before moving, so one frame can carry the
                 // player slightly above 10.
                 if (transform.position.y <= 10){
-                // Only Start resets upSpeed, so it keeps growing across every climb.
-                upSpeed += 0.5f;
+                // Only Start resets upSpeed, so it grows across climbs, up to maxSpeed2.
+                if (upSpeed < maxSpeed2){
+                    upSpeed += 0.5f;
+                }
                 
                 
                 transform.Translate(Vector3.up * Time.deltaTime * upSpeed);
@@ -109,7 +111,9 @@ public class playerMove : MonoBehaviour
 
             if(Input.GetKey(KeyCode.S) == true){
                 if (transform.position.y >= -10){
-                downSpeed += 0.5f;
+                if (downSpeed < maxSpeed2){
+                    downSpeed += 0.5f;
+                }
                 
                 
                 transform.Translate(Vector3.down * Time.deltaTime * downSpeed);

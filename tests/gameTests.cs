@@ -73,6 +73,9 @@ public class gameTests
         Assert.True(y > 0);
         play("wait 1 Space S");
         Assert.True(at("player").y < y);
+        Assert.Equal(30, playerMove.downSpeed);
+        play("wait 1 Space W");
+        Assert.Equal(30, playerMove.upSpeed);
     }
 
     [Fact]
