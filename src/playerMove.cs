@@ -14,7 +14,7 @@ public class playerMove : MonoBehaviour
     public static float upSpeed;
     public static float downSpeed;
     public static float maxSpeed;
-    public static float maxSpeed2;
+    public static float maxVerticalSpeed;
 
     public static float decSpeed;
 
@@ -37,7 +37,7 @@ public class playerMove : MonoBehaviour
         downSpeed = 5;
 
         maxSpeed = 40;
-        maxSpeed2 = 30;
+        maxVerticalSpeed = 30;
 
         decSpeed = 0.5f;
 
@@ -97,8 +97,8 @@ public class playerMove : MonoBehaviour
                 // Climbing is checked against y <= 10 before moving, so one frame can carry the
                 // player slightly above 10.
                 if (transform.position.y <= 10){
-                // Only Start resets upSpeed, so it grows across climbs, up to maxSpeed2.
-                if (upSpeed < maxSpeed2){
+                // Only Start resets upSpeed, so it grows across climbs, up to maxVerticalSpeed.
+                if (upSpeed < maxVerticalSpeed){
                     upSpeed += 0.5f;
                 }
                 
@@ -111,7 +111,7 @@ public class playerMove : MonoBehaviour
 
             if(Input.GetKey(KeyCode.S) == true){
                 if (transform.position.y >= -10){
-                if (downSpeed < maxSpeed2){
+                if (downSpeed < maxVerticalSpeed){
                     downSpeed += 0.5f;
                 }
                 
