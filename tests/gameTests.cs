@@ -1,4 +1,4 @@
-// The jobs of shared/jobs.md, played as the start plays them: scene build index 1 and the same commands.
+// Each test plays the game as the start plays it: scene build index 1 and the same commands.
 // The scene and the scripts' statics are global, so the tests stay in this one class and never run at once.
 using System;
 using System.IO;
